@@ -184,7 +184,7 @@ namespace TalneTec.Utilities {
 					indiciesName);
 		}
 
-		public static IEnumerable IndiciesIterator(this Array array) {
+		public static IEnumerable<int[]> IndiciesIterator(this Array array) {
 			return array.IndiciesIterator(null, null);
 		}
 
@@ -192,7 +192,7 @@ namespace TalneTec.Utilities {
 		/// start is inclusive and end exclusive per dimension. Null start means all zeros; null end
 		/// means the full lengths.
 		/// </summary>
-		public static IEnumerable IndiciesIterator(this Array array, int[] startIndicies, int[] endIndicies) {
+		public static IEnumerable<int[]> IndiciesIterator(this Array array, int[] startIndicies, int[] endIndicies) {
 			if (startIndicies == null)
 				startIndicies = new int[array.Rank];
 			if (endIndicies == null) {
@@ -248,7 +248,7 @@ namespace TalneTec.Utilities {
 			EnsureNumArguments(argArray, arrayName, expectedNum, expectedNum, new string[] { argName });
 		}
 
-		public static void EnsureNumArguments(object[] argArray, string arrayName, uint expectedNum, string[] argNames) {
+		public static void EnsureNumArguments(object[] argArray, string arrayName, uint expectedNum, params string[] argNames) {
 			EnsureNumArguments(argArray, arrayName, expectedNum, expectedNum, argNames);
 		}
 
@@ -260,7 +260,7 @@ namespace TalneTec.Utilities {
 		/// argNames must hold exactly maxExpected entries, or this throws even when the count is
 		/// within range.
 		/// </summary>
-		public static void EnsureNumArguments(object[] argArray, string arrayName, uint minExpected, uint maxExpected, string[] argNames) {
+		public static void EnsureNumArguments(object[] argArray, string arrayName, uint minExpected, uint maxExpected, params string[] argNames) {
 			if (argArray == null) // if it wasn't declared with params, then it'll be null. Just treat it like it was an array with 0 items.
 				argArray = new object[0];
 			bool tooFewArgs = argArray.Length < minExpected;

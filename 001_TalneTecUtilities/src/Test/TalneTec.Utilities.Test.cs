@@ -354,7 +354,7 @@ namespace TalneTec.Utilities.Test
                 // The message names the expected and actual rank, and the third argument becomes
                 // the exception's parameter name. The catch rethrows so the ExpectedException
                 // attribute still sees the exception after the message is checked.
-                Expect(ex.Message, EqualTo("Wrong number of indicies (in caller of EnsureIndiciesMatchRank). Expected 3, got 1\r\nParameter name: _daIndiciesName_"));
+                Expect(ex.Message, EqualTo("Wrong number of indicies (in caller of EnsureIndiciesMatchRank). Expected 3, got 1" + Environment.NewLine + "Parameter name: _daIndiciesName_"));
                 throw;
             }
         }
