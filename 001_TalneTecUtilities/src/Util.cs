@@ -19,14 +19,14 @@ namespace TalneTec.Utilities {
 
         private static string applicationName = null;
         /// <summary>
-        /// Cached after the first call. The check is for the description attribute but the title is
-        /// read; the assembly name is used when no title exists.
+        /// Cached after the first call. The title is read; the assembly name is used when no title
+        /// exists.
         /// </summary>
         public static string GetApplicationName() {
             if (applicationName == null) {
                 Assembly  common = typeof(Util).Assembly;
                 string assemblyName = common.GetName().Name;
-                if (Attribute.IsDefined(common, typeof(AssemblyDescriptionAttribute))) {
+                if (Attribute.IsDefined(common, typeof(AssemblyTitleAttribute))) {
 					AssemblyTitleAttribute attr = (AssemblyTitleAttribute) Attribute.GetCustomAttribute(common, typeof(AssemblyTitleAttribute));
 					if (attr != null)
 	                    applicationName = attr.Title;

@@ -35,8 +35,11 @@ namespace TalneTec.Utilities {
 
 		public static object Reverse(int[] indicies, Array array, ref object extraRef, params object[] extras) {
 			Util.EnsureNumArguments(extras, "extras", 0, 1, "bool[] shouldReverse");
-			// A missing or empty extras array means every dimension is reversed.
-			return DoCopyReverse(indicies, array, extras == null || extras.Length < 1 ? null : (bool[])extras[0]);
+			// A missing or empty extras array means every dimension is reversed. The values are read
+			// from a copy kept in extraRef at the first call, since SetEach writes into array.
+			if (!(extraRef is Array))
+				extraRef = array.Clone();
+			return DoCopyReverse(indicies, (Array)extraRef, extras == null || extras.Length < 1 ? null : (bool[])extras[0]);
 		}
 
 		public static object CopyReverse(int[] indicies, Array array, ref object extraRef, params object[] extras) {
@@ -49,14 +52,16 @@ namespace TalneTec.Utilities {
 		}
 
 		/// <summary>
-		/// Maps each position to its mirror along the flagged dimensions; unflagged ones stay 0,
-		/// not the input index. With length 5, index 1 maps to 5-1-1 = 3.
+		/// Maps each position to its mirror along the flagged dimensions; unflagged ones keep the
+		/// input index. With length 5, index 1 maps to 5-1-1 = 3.
 		/// </summary>
 		private static object DoCopyReverse(int[] indicies, Array sourceArray, bool[] shouldReverse) {
 			int[] reverseIndicies = new int[indicies.Length];
 			for (int i = 0; i < reverseIndicies.Length; ++i)
 				if (shouldReverse == null || shouldReverse[i])
 					reverseIndicies[i] = sourceArray.GetLength(i) - 1 - indicies[i];
+				else
+					reverseIndicies[i] = indicies[i];
 			return sourceArray.GetValue(reverseIndicies);
 		}
 	}
@@ -68,8 +73,7 @@ namespace TalneTec.Utilities {
 
 		/// <summary>
 		/// Builds the listing in extraRef one element at a time. The delimiter goes before every
-		/// element except the all-zero position, so a walk that starts elsewhere gets a leading
-		/// delimiter.
+		/// element except the all-zero position and the first of a listing that starts afresh.
 		/// </summary>
 		public static void ListElements(int[] indicies, Array array, ref object extraRef, params object[] extras) {
 			Util.EnsureNumArguments(extras, "extras", 0, 2, new string[]{ "string delimiter", "string format" });
@@ -80,7 +84,7 @@ namespace TalneTec.Utilities {
 				resultStr = (string)extraRef;
 			string delimiter = extras.Length > 0 ? (string)extras[0] : Util.ListElementsDelimiters.Default;
 			string format = extras.Length > 1 ? (string)extras[1] : Util.ListElementsFormats.Default;
-			if (!Util.AllEqualTo(indicies, 0))
+			if (extraRef is string && !Util.AllEqualTo(indicies, 0))
 				resultStr += delimiter;
 			// Same format arguments as Util.ListElements: {0} the value, {1} the indices joined
 			// with the default delimiter.

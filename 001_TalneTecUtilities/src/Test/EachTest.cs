@@ -85,8 +85,24 @@ namespace TalneTec.Utilities.Test {
 			Expect(foreachListElements, EqualTo(listElements), "Resulting list inconsistent with Util.ListElements()");
 		}
 
-		[Ignore("Not yet implemented")]
-		[Test] public void Test() {	}
+		[Test] public void GetValueAtBuiltIn_CopyReverse_KeepsUnflaggedDimensions() {
+			int[,] source = new int[,] { { 1, 2, 3 }, { 4, 5, 6 } };
+			int[,] target = new int[2, 3];
+			Loop.SetEach(target, GetValueAtBuiltIn.CopyReverse, source, new[] { true, false });
+			Expect(target, EqualTo(new int[,] { { 4, 5, 6 }, { 1, 2, 3 } }));
+		}
+
+		[Test] public void GetValueAtBuiltIn_Reverse_InPlace() {
+			int[] array = new int[] { 1, 2, 3, 4, 5 };
+			Loop.SetEach(array, GetValueAtBuiltIn.Reverse);
+			Expect(array, EqualTo(new int[] { 5, 4, 3, 2, 1 }));
+		}
+
+		[Test] public void DoAtBuiltIn_ListElements_PartOfArray() {
+			char[,] grid = new char[,] { { 'a', 'b', 'c' }, { 'd', 'e', 'f' } };
+			Expect(Loop.DoEach(grid, new[] { 0, 1 }, null, DoAtBuiltIn.ListElements), EqualTo("b, e, c, f"));
+		}
+
 		[Ignore("Not yet implemented")]
 		[Test] public void Test1() { }
 		[Ignore("Not yet implemented")]

@@ -106,6 +106,16 @@ namespace TalneTec.Utilities.Test
     }
 
     [TestFixture]
+    public class GetApplicationNameTest : AssertionHelper
+    {
+        [Test]
+        public void ReadsTitle()
+        {
+            Expect(Util.GetApplicationName(), EqualTo("TalneTec Utilities"));
+        }
+    }
+
+    [TestFixture]
     public class ArrayEqualsTest : AssertionHelper
     {
         [Test]
