@@ -103,9 +103,28 @@ namespace TalneTec.Utilities.Test {
 			Expect(Loop.DoEach(grid, new[] { 0, 1 }, null, DoAtBuiltIn.ListElements), EqualTo("b, e, c, f"));
 		}
 
-		[Ignore("Not yet implemented")]
-		[Test] public void Test1() { }
-		[Ignore("Not yet implemented")]
-		[Test] public void Test2() { }
+		[Test] public void DoAtBuiltIn_ListElements_PrefixByRef() {
+			object resultRef = "test: ";
+			Loop.DoEach(strArray2D, DoAtBuiltIn.ListElements, ref resultRef);
+			Expect(resultRef, EqualTo("test: " + Util.ListElements(strArray2D)));
+		}
+
+		[Test] public void GetValueAtBuiltIn_Nothing_Copy_Fill_Null() {
+			string[,] orig = (string[,])strArray2D.Clone();
+			Loop.SetEach(strArray2D, GetValueAtBuiltIn.Nothing);
+			Expect(strArray2D, EqualTo(orig), "Nothing changed the data.");
+			string[,] target = new string[5, 4];
+			Loop.SetEach(target, GetValueAtBuiltIn.Copy, strArray2D);
+			Expect(target, EqualTo(orig));
+			Loop.SetEach(target, GetValueAtBuiltIn.Fill, "x");
+			Expect(target.AllEqualTo("x"), EqualTo(true));
+			Loop.SetEach(target, GetValueAtBuiltIn.Null);
+			Expect(target, EqualTo(new string[5, 4]));
+		}
+
+		[Test, ExpectedException("System.ArgumentException")]
+		public void GetValueAtBuiltIn_Fill_WithoutExtras() {
+			Loop.SetEach(strArray2D, GetValueAtBuiltIn.Fill);
+		}
 	}
 }

@@ -106,12 +106,34 @@ namespace TalneTec.Utilities.Test
     }
 
     [TestFixture]
-    public class GetApplicationNameTest : AssertionHelper
+    public class ApplicationTest : AssertionHelper
     {
         [Test]
-        public void ReadsTitle()
+        public void GetApplicationName_ReadsTitle()
         {
             Expect(Util.GetApplicationName(), EqualTo("TalneTec Utilities"));
+        }
+
+        [Test]
+        public void ConsolePause_ReadsOneLine()
+        {
+            var input = new System.IO.StringReader("first" + Environment.NewLine + "second");
+            var output = new System.IO.StringWriter();
+            var oldIn = Console.In;
+            var oldOut = Console.Out;
+            Console.SetIn(input);
+            Console.SetOut(output);
+            try
+            {
+                Util.ConsolePause();
+            }
+            finally
+            {
+                Console.SetIn(oldIn);
+                Console.SetOut(oldOut);
+            }
+            Expect(output.ToString(), EqualTo(Environment.NewLine + "Press Enter to end..." + Environment.NewLine));
+            Expect(input.ReadToEnd(), EqualTo("second"));
         }
     }
 
