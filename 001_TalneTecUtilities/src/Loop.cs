@@ -80,7 +80,7 @@ namespace TalneTec.Utilities {
 		/// </summary>
 		public static void Repeat(int count, int start, int step, Iteration iteration) {
 			if (step == 0)
-				throw new ArgumentOutOfRangeException(StepIsZeroMessage);
+				throw new ArgumentOutOfRangeException("step", StepIsZeroMessage);
 			int end = start + step * count;
 			Range(start, end, step, iteration);
 		}
@@ -95,7 +95,7 @@ namespace TalneTec.Utilities {
 
 		public static void Range(int start, int end, int step, Iteration iteration) {
 			if (step == 0)
-				throw new ArgumentOutOfRangeException(StepIsZeroMessage);
+				throw new ArgumentOutOfRangeException("step", StepIsZeroMessage);
 			// end is exclusive in both directions.
 			for (int i = start; (step > 0 && i < end) || (step < 0 && i > end); i += step)
 				iteration(i);
