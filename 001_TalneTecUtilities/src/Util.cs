@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -24,10 +23,10 @@ namespace TalneTec.Utilities {
         /// </summary>
         public static string GetApplicationName() {
             if (applicationName == null) {
-                Assembly  common = typeof(Util).Assembly;
-                string assemblyName = common.GetName().Name;
-                if (Attribute.IsDefined(common, typeof(AssemblyTitleAttribute))) {
-					AssemblyTitleAttribute attr = (AssemblyTitleAttribute) Attribute.GetCustomAttribute(common, typeof(AssemblyTitleAttribute));
+                Assembly assembly = typeof(Util).Assembly;
+                string assemblyName = assembly.GetName().Name;
+                if (Attribute.IsDefined(assembly, typeof(AssemblyTitleAttribute))) {
+					AssemblyTitleAttribute attr = (AssemblyTitleAttribute) Attribute.GetCustomAttribute(assembly, typeof(AssemblyTitleAttribute));
 					if (attr != null)
 	                    applicationName = attr.Title;
 					else
@@ -131,14 +130,14 @@ namespace TalneTec.Utilities {
 				throw new IndexOutOfRangeException("The array's rank is zero, therefore there is no value for index that would be in-bounds.");
 
 			multiplier[0] = 1;
-			for (int i = 1; i < array.Rank; i = checked(i + 1))
+			for (int i = 1; i < array.Rank; ++i)
 				multiplier[i] = checked(multiplier[i - 1] * (ulong)array.GetLength(i - 1));
 
 			// Rejects positions past the total element count, here 5*4 = 20.
 			if (index >= checked(multiplier[array.Rank - 1] * (ulong)array.GetLength(array.Rank - 1)))
 				throw new IndexOutOfRangeException();
 			
-			for (int i = checked(array.Rank - 1); i >= 0; i = checked(i - 1)) {
+			for (int i = array.Rank - 1; i >= 0; --i) {
 				indicies[i] = checked((int)(index / multiplier[i]));
 				index = checked(index - multiplier[i] * (ulong)indicies[i]);
 			}
