@@ -11,18 +11,18 @@ namespace TalneTec.Utilities.Test
         [Test]
         public void Default()
         {
-            var output = Util.ListElements((Array)intArray);
+            var output = Util.ListElements(intArray);
             Expect(output, EqualTo("1, 1, 2, 3, 5, 8, 13, 21, 34"));
         }
 
         [Test]
         public void ConsistentOverloads()
         {
-            var outputInline = Util.ListElements((Array)intArray);
+            var outputInline = Util.ListElements(intArray);
             // The overloads must agree, so the one-argument form is equivalent to passing the
             // Default delimiters and formats explicitly.
-            var outputArguments = Util.ListElements((Array)intArray, Util.ListElementsDelimiters.Default);
-            var outputAll = Util.ListElements((Array)intArray, Util.ListElementsDelimiters.Default, Util.ListElementsFormats.Default);
+            var outputArguments = Util.ListElements(intArray, Util.ListElementsDelimiters.Default);
+            var outputAll = Util.ListElements(intArray, Util.ListElementsDelimiters.Default, Util.ListElementsFormats.Default);
 
             Expect(outputInline, EqualTo(outputArguments));
             Expect(outputArguments, EqualTo(outputAll));
@@ -31,7 +31,7 @@ namespace TalneTec.Utilities.Test
         [Test]
         public void CustomSettings()
         {
-            var output = Util.ListElements((Array)intArray, "_/,_", "({1}:{0})");
+            var output = Util.ListElements(intArray, "_/,_", "({1}:{0})");
 
             // The element format receives the value as {0} and its position as {1}, so swapping
             // them in the format string puts the position first.
@@ -41,7 +41,7 @@ namespace TalneTec.Utilities.Test
         [Test]
         public void StringArrayBasic()
         {
-            var output = Util.ListElements((Array)strArray, " ", "{0}");
+            var output = Util.ListElements(strArray, " ", "{0}");
 
             Expect(output, EqualTo("That's a lot of nuts!"));
         }
@@ -49,7 +49,7 @@ namespace TalneTec.Utilities.Test
         [Test]
         public void StringArrayFancy()
         {
-            var output = Util.ListElements((Array)strArray, "_", "{0}({1})");
+            var output = Util.ListElements(strArray, "_", "{0}({1})");
 
             Expect(output, EqualTo("That's(0)_a(1)_lot(2)_of(3)_nuts!(4)"));
         }
@@ -57,7 +57,7 @@ namespace TalneTec.Utilities.Test
         [Test]
         public void ZeroLengthArray()
         {
-            var output = Util.ListElements((Array)new int[0], "_", "{0}({1})");
+            var output = Util.ListElements(new int[0], "_", "{0}({1})");
             // An empty array yields an empty string, with no delimiter and no formatted element.
             Expect(output, EqualTo(""));
         }
@@ -455,9 +455,9 @@ namespace TalneTec.Utilities.Test
         // Start/end are equal so we should get nothing yielded in the foreach.
         public void IndiciesEqual()
         {
-            var stuff = new int[] { 1, 1, 0 };
+            var startAndEnd = new int[] { 1, 1, 0 };
 
-            foreach (var indices in Util.IndiciesIterator(CommonValues.strArray3D, stuff, stuff))
+            foreach (var indices in Util.IndiciesIterator(CommonValues.strArray3D, startAndEnd, startAndEnd))
             {
                 // Reaching the loop body at all fails the test, because equal start and end
                 // describe an empty range.
